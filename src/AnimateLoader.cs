@@ -54,6 +54,8 @@ public class AnimateLoader : MonoBehaviour
             SceneManager.GetActiveScene().name.IndexOf("Disaster") != -1 ||
             SceneManager.GetActiveScene().name == "End")
 		{
+			_wiseFish.transform.position = _fishPositionIntro;
+			
 			if(intNumber == 0)
 			{
 				// Prefab 0 needs scale 100; the rest use 25 and sit 4 units higher.
@@ -63,10 +65,8 @@ public class AnimateLoader : MonoBehaviour
 			{
 				_wiseFish.transform.localScale = new Vector3 (25,25,25);
 				
-				_fishPositionIntro = _fishPositionIntro  + new Vector3(0f,4f,0f);
+				_wiseFish.transform.position += new Vector3(0f,4f,0f);
 			}
-			
-			_wiseFish.transform.position = _fishPositionIntro;
 			
 			//ADD IN UI layerr on these
 			int uiLayerInt = LayerMask.NameToLayer("UI");

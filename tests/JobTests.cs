@@ -98,11 +98,11 @@ public class JobTests
 	public void LoaderPlacesTheDrawnFishInIntro()
 	{
 		var drawn = new bool[2];
+		var loader = Scene<AnimateLoader>("Intro");
+		Host.Frame();
+		Assert.Equal(Text(L.LOADING), loader.loadingTitle.text);
 		for(int seed = 0; seed < 10; seed++)
 		{
-			var loader = Scene<AnimateLoader>("Intro");
-			Host.Frame();
-			Assert.Equal(Text(L.LOADING), loader.loadingTitle.text);
 			Random.InitState(seed);
 			loader.AddWiseFish();
 			var fish = WiseFish(loader);
