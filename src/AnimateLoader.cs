@@ -43,11 +43,9 @@ public class AnimateLoader : MonoBehaviour
 		
 		// The int overload is used, so this gives 0 to Length-1; fishDescriptions needs at least
 		// as many entries.
-		float rndNumber = UnityEngine.Random.Range(0,fishPrefabs.Length);
+		int fishIndex = UnityEngine.Random.Range(0,fishPrefabs.Length);
 		
-		int intNumber = (int)rndNumber;
-		
-		_wiseFish = (GameObject)Instantiate(fishPrefabs[intNumber]);
+		_wiseFish = (GameObject)Instantiate(fishPrefabs[fishIndex]);
 		
 		//Special case for intro scene fish gif
 		if(SceneManager.GetActiveScene().name == "Intro" ||
@@ -56,7 +54,7 @@ public class AnimateLoader : MonoBehaviour
 		{
 			_wiseFish.transform.position = _fishPositionIntro;
 			
-			if(intNumber == 0)
+			if(fishIndex == 0)
 			{
 				// Prefab 0 needs scale 100; the rest use 25 and sit 4 units higher.
 				_wiseFish.transform.localScale = new Vector3 (100,100,100);
@@ -72,11 +70,11 @@ public class AnimateLoader : MonoBehaviour
 			int uiLayerInt = LayerMask.NameToLayer("UI");
 			
 			// Passing true includes inactive children, so they render on the UI layer once shown.
-			Transform [] _childTransform = _wiseFish.GetComponentsInChildren<Transform>(true);
+			Transform [] childTransforms = _wiseFish.GetComponentsInChildren<Transform>(true);
 			
-			foreach(Transform childsTrans in _childTransform)
+			foreach(Transform childTransform in childTransforms)
 			{
-				childsTrans.gameObject.layer = uiLayerInt; 
+				childTransform.gameObject.layer = uiLayerInt; 
 			}
 		}
 		else
@@ -84,7 +82,7 @@ public class AnimateLoader : MonoBehaviour
 			_wiseFish.transform.position = _fishPosition;		
 		}
 		
-		fishName.text = fishDescriptions[intNumber];
+		fishName.text = fishDescriptions[fishIndex];
 	}
 	
 	public void RemoveWiseFish()
