@@ -51,10 +51,8 @@ public class AndroidPermissionRead : MonoBehaviour {
 		AndroidPermissionsManager.RequestPermission(new[]{STORAGE_PERMISSION}, new AndroidPermissionCallback(
 			grantedPermission => {
 				StartCoroutine(StartIntro());
-				return;
 			}, deniedPermission => {
 				PermissionDenied();
-				return;
 		}));
 	}
 	

@@ -157,7 +157,7 @@ public class BindMenu : MonoBehaviour
 
 	private void HideMenu()
 	{
-		base.gameObject.SetActiveRecursively(false);
+		gameObject.SetActiveRecursively(false);
 	}	
 	
 	private void CreateMenu()
@@ -193,14 +193,12 @@ public class BindMenu : MonoBehaviour
 		// de-select last selected option
 		if(_selectedItem != _lastSelectedItem && _lastSelectedItem != -1)
 		{
-			StandardButton standardButton = MenuButtons[_lastSelectedItem];
-			standardButton.DeSelect();
+			MenuButtons[_lastSelectedItem].DeSelect();
 		}
 		
 		// select current option
 		if(_selectedItem != -1) {
-			StandardButton standardButton = MenuButtons[_selectedItem];
-			standardButton.Select();
+			MenuButtons[_selectedItem].Select();
 		}
 	}
 }

@@ -27,7 +27,7 @@ public class CanvasScaleToScreen : MonoBehaviour {
 				aspectRatioFloat = FourThree;
                 break;
             case FTCore.Aspect.sixteennine:
-				aspectRatioFloat = SixteenNine;;
+				aspectRatioFloat = SixteenNine;
                 break;
             case FTCore.Aspect.sixteenten:
 				aspectRatioFloat = SixteenTen;

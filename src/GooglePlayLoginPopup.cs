@@ -13,6 +13,6 @@ public class GooglePlayLoginPopup : MonoBehaviour
 	
 	public void LoginTry()
 	{
-		_mobileLeaderBoard.TryLogin(true, this.gameObject);
+		_mobileLeaderBoard.TryLogin(true, gameObject);
 	}
 }
